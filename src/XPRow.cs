@@ -1,0 +1,56 @@
+using System.Collections;
+
+using UnityEngine;
+using DG.Tweening;
+using TMPro;
+
+using I2.Loc;
+
+public class XPRow : MonoBehaviour {
+	public TMP_Text titleText;
+	public TMP_Text countText;
+	public TMP_Text totalText;
+	private int _count;
+	public int count {
+		get { return _count; }
+		set {
+			_count = value;
+			countText.text = "x" + _count.ToString();
+		}
+	}
+	private int _total;
+	public int total {
+		get { return _total; }
+		set {
+			_total = value;
+			totalText.text = _total.ToString() + "XP";
+		}
+	}
+
+	/// <summary>
+	/// x is the count and t the XP, and a zero hides its text instead of showing 0.
+	/// </summary>
+	public void Init(string title, int x, int t ) {
+		count = 0;
+		total = 0;
+		if (x == 0) {
+			countText.alpha = 0f;
+		}
+		if (t == 0) {
+			totalText.alpha = 0f;
+		}
+		titleText.text = ScriptLocalization.Get("XP/" + title);
+		StartCoroutine(AnimateNumbers(x, t));
+	}
+
+	IEnumerator AnimateNumbers(int x, int t) {
+		DOTween.To(i => {
+			count = (int)i;
+		}, 0, x, 2f);
+		// The total tween starts only after the 2 s count tween ends.
+		yield return new WaitForSeconds(2f);
+		DOTween.To(i => {
+			total = (int)i;
+		}, 0, t, 2f);
+	}
+}
