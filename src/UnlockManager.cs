@@ -91,6 +91,10 @@ public class UnlockManager : MonoBehaviour {
 
 	void OnEnable() {
 		TutorialManager.ShowTutorial("unlock_features");
+		// Start runs once, so a reopened screen reads the XP and the unlocks again here.
+		if (features != null) {
+			Start();
+		}
 	}
 
 	public void ActivateEffects() {
