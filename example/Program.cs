@@ -98,8 +98,7 @@ string Shown(TMP_Text text) => text.alpha == 0f ? $"({text.text} hidden)" : text
 string State(Button button) => !button.gameObject.activeInHierarchy ? "hidden"
 	: (button.interactable ? "enabled " : "disabled ") + (button.colors.normalColor == Color.green ? "green" : "white");
 
-void ShowUnlock()
-{
+void ShowUnlock() {
 	Console.WriteLine($"{unlock.availableXPText.text} | {unlock.featureTitleText.text} | {unlock.bonusTitleText.text} {unlock.featureBonusText.text} | {unlock.drawbackTitleText.text} {unlock.featureDrawbackText.text}");
 	foreach (Button button in new[] { unlock.unlockButton, unlock.activateButton, unlock.noDrawbackButton, unlock.backButton, unlock.continueButton }) {
 		Console.WriteLine($"  {button.gameObject.name}: {State(button)}");
@@ -110,8 +109,7 @@ void ShowUnlock()
 	}
 }
 
-void Click(Button button, Action click)
-{
+void Click(Button button, Action click) {
 	if (button.gameObject.activeInHierarchy && button.interactable) {
 		click();
 		if (scene.unlockScreen.activeSelf) {

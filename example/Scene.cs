@@ -6,16 +6,14 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Scene
-{
+public class Scene {
 	public readonly GameObject root, tutorialPanel, unlockScreen, xpScreen;
 	public readonly UnlockManager unlockManager;
 	public readonly XPView xpView;
 	public readonly BookCardBack card;
 	public readonly RerollButton reroll;
 
-	public Scene()
-	{
+	public Scene() {
 		root = new GameObject("Scene");
 		root.SetActive(false);
 		GameObject prefabs = Child("Prefabs", root);
@@ -66,30 +64,26 @@ public class Scene
 	/// <summary>
 	/// The tallies of the game just ended, in the order of the xp line.
 	/// </summary>
-	public void SetTallies(params int[] counts)
-	{
+	public void SetTallies(params int[] counts) {
 		XP tallies = XP.instance;
 		(tallies.countQuestsCompleted, tallies.countNewItem, tallies.countNewCharacter, tallies.countThreatDefeated) = (counts[0], counts[1], counts[2], counts[3]);
 		(tallies.countCrisesAverted, tallies.countHQLevels, tallies.countFailGame, tallies.countWinGame) = (counts[4], counts[5], counts[6], counts[7]);
 	}
 
-	public void Run(float seconds)
-	{
+	public void Run(float seconds) {
 		for (int frame = 0; frame < seconds * 30; frame++) {
 			Host.Frame();
 		}
 	}
 
-	static GameObject Child(string name, GameObject parent, params Type[] components)
-	{
+	static GameObject Child(string name, GameObject parent, params Type[] components) {
 		var child = new GameObject(name, components);
 		child.transform.SetParent(parent.transform);
 		return child;
 	}
 
 	// Each Inspector field holding a UI part or a Transform gets a child of the field's name.
-	static void Fill(MonoBehaviour owner)
-	{
+	static void Fill(MonoBehaviour owner) {
 		foreach (FieldInfo field in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)) {
 			if (field.FieldType == typeof(Transform)) {
 				field.SetValue(owner, Child(field.Name, owner.gameObject).transform);

@@ -3,17 +3,14 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace I2.Loc
-{
-	public static class ScriptLocalization
-	{
+namespace I2.Loc {
+	public static class ScriptLocalization {
 		static Dictionary<string, string> terms;
 
 		/// <summary>
 		/// A term missing from the table comes back as itself.
 		/// </summary>
-		public static string Get(string term)
-		{
+		public static string Get(string term) {
 			if (terms == null) {
 				terms = new Dictionary<string, string>();
 				foreach (string line in ((TextAsset)Resources.Load("I2Languages")).text.Split('\n')) {

@@ -1,22 +1,17 @@
 // Stand-in of SimpleJSON: the called members of JSONNode, handing the parsing on to System.Text.Json.
 using System.Text.Json;
 
-namespace SimpleJSON
-{
-	public static class JSON
-	{
-		public static JSONNode Parse(string text)
-		{
+namespace SimpleJSON {
+	public static class JSON {
+		public static JSONNode Parse(string text) {
 			return new JSONNode(JsonDocument.Parse(text).RootElement);
 		}
 	}
 
-	public class JSONNode
-	{
+	public class JSONNode {
 		readonly JsonElement element;
 
-		internal JSONNode(JsonElement element)
-		{
+		internal JSONNode(JsonElement element) {
 			this.element = element;
 		}
 

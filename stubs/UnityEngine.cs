@@ -8,26 +8,21 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine
-{
-	public class Object
-	{
+namespace UnityEngine {
+	public class Object {
 		public string name { get; set; }
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			GameObject copy = Clone((GameObject)original, null);
 			copy.transform.localPosition = position;
 			return copy;
 		}
 
-		public static Object Instantiate(Object original, Transform parent)
-		{
+		public static Object Instantiate(Object original, Transform parent) {
 			return Clone((GameObject)original, parent);
 		}
 
-		public static void Destroy(Object obj)
-		{
+		public static void Destroy(Object obj) {
 			GameObject gameObject = (GameObject)obj;
 			gameObject.transform.parent?.children.Remove(gameObject.transform);
 			gameObject.destroyed = true;
@@ -35,8 +30,7 @@ namespace UnityEngine
 		}
 
 		// Copies the tree with its components; fields that pointed inside the original point inside the copy.
-		static GameObject Clone(GameObject original, Transform parent)
-		{
+		static GameObject Clone(GameObject original, Transform parent) {
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Copy(original, map);
 			foreach (Component component in map.Values.OfType<Component>()) {
@@ -57,8 +51,7 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static GameObject Copy(GameObject original, Dictionary<Object, Object> map)
-		{
+		static GameObject Copy(GameObject original, Dictionary<Object, Object> map) {
 			var copy = (GameObject)original.MemberwiseClone();
 			map[original] = copy;
 			copy.components = original.components.Select(component => {
@@ -71,17 +64,15 @@ namespace UnityEngine
 		}
 	}
 
-	public class GameObject : Object
-	{
+	public class GameObject : Object {
 		internal List<Component> components = new List<Component>();
 		internal bool destroyed;
 		public bool activeSelf { get; private set; } = true;
 
-		public GameObject(string name, params Type[] components)
-		{
+		public GameObject(string name, params Type[] types) {
 			this.name = name;
 			AddComponent(typeof(Transform));
-			foreach (Type type in components) {
+			foreach (Type type in types) {
 				AddComponent(type);
 			}
 		}
@@ -92,25 +83,21 @@ namespace UnityEngine
 			get { return !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public void SetActive(bool value)
-		{
+		public void SetActive(bool value) {
 			activeSelf = value;
 			Refresh();
 		}
 
-		public T GetComponent<T>()
-		{
+		public T GetComponent<T>() {
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public T AddComponent<T>() where T : Component
-		{
+		public T AddComponent<T>() where T : Component {
 			return (T)AddComponent(typeof(T));
 		}
 
 		// A Transform subclass such as RectTransform takes the place of the plain Transform.
-		public Component AddComponent(Type type)
-		{
+		public Component AddComponent(Type type) {
 			var component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
 			if (component is Transform && components.Count > 0) {
@@ -125,14 +112,12 @@ namespace UnityEngine
 			return component;
 		}
 
-		internal IEnumerable<T> InChildren<T>()
-		{
+		internal IEnumerable<T> InChildren<T>() {
 			return activeInHierarchy ? components.OfType<T>().Concat(transform.children.SelectMany(child => child.gameObject.InChildren<T>())) : Enumerable.Empty<T>();
 		}
 
 		// Brings each behaviour in the tree in line with whether it is active in the hierarchy.
-		internal void Refresh()
-		{
+		internal void Refresh() {
 			bool active = activeInHierarchy;
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) {
 				if (active && !behaviour.awoken) {
@@ -154,74 +139,61 @@ namespace UnityEngine
 		}
 	}
 
-	public class Component : Object
-	{
+	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 
-		public T GetComponent<T>()
-		{
+		public T GetComponent<T>() {
 			return gameObject.GetComponent<T>();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
+		public T GetComponentInChildren<T>() {
 			return gameObject.InChildren<T>().FirstOrDefault();
 		}
 
-		public T[] GetComponentsInChildren<T>()
-		{
+		public T[] GetComponentsInChildren<T>() {
 			return gameObject.InChildren<T>().ToArray();
 		}
 	}
 
-	public class Transform : Component, IEnumerable
-	{
+	public class Transform : Component, IEnumerable {
 		internal Transform parent;
 		internal List<Transform> children = new List<Transform>();
 		public Vector3 localPosition;
 		public Vector3 localScale = Vector3.one;
 
-		public void SetParent(Transform parent)
-		{
+		public void SetParent(Transform parent) {
 			this.parent?.children.Remove(this);
 			this.parent = parent;
 			parent?.children.Add(this);
 			gameObject.Refresh();
 		}
 
-		public Transform FindChild(string name)
-		{
+		public Transform FindChild(string name) {
 			return children.Find(child => child.gameObject.name == name);
 		}
 
 		// Walks a copy, so children may be destroyed on the way.
-		public IEnumerator GetEnumerator()
-		{
+		public IEnumerator GetEnumerator() {
 			return children.ToList().GetEnumerator();
 		}
 	}
 
-	public class RectTransform : Transform
-	{
+	public class RectTransform : Transform {
 	}
 
-	public class Behaviour : Component
-	{
+	public class Behaviour : Component {
 		public bool enabled = true;
 	}
 
-	public class MonoBehaviour : Behaviour
-	{
+	public class MonoBehaviour : Behaviour {
 		internal bool awoken, live, started;
 
-		public void StartCoroutine(IEnumerator routine)
-		{
+		public void StartCoroutine(IEnumerator routine) {
 			Host.StartCoroutine(this, routine);
 		}
 
-		internal void Call(string method)
-		{
+		internal void Call(string method) {
 			GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes)?.CreateDelegate<Action>(this)();
 		}
 	}
@@ -230,10 +202,8 @@ namespace UnityEngine
 	/// The host's part of Unity's player loop: each Frame advances the clock, then runs Start,
 	/// Update, the coroutines that are due and the tweens.
 	/// </summary>
-	public static class Host
-	{
-		class Routine
-		{
+	public static class Host {
+		class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public double wake;
@@ -243,8 +213,7 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Routine> routines = new List<Routine>();
 
-		public static void Frame(float deltaTime = 1f / 30f)
-		{
+		public static void Frame(float deltaTime = 1f / 30f) {
 			time += deltaTime;
 			foreach (MonoBehaviour behaviour in behaviours.ToList()) {
 				if (behaviour.live && !behaviour.started) {
@@ -266,18 +235,15 @@ namespace UnityEngine
 			DG.Tweening.DOTween.Update(time);
 		}
 
-		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
-		{
+		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body) {
 			Resume(new Routine { owner = owner, body = body });
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
+		internal static void StopCoroutines(MonoBehaviour owner) {
 			routines.RemoveAll(routine => routine.owner == owner);
 		}
 
-		static void Resume(Routine routine)
-		{
+		static void Resume(Routine routine) {
 			if (routine.body.MoveNext()) {
 				routine.wake = time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
 				routines.Add(routine);
@@ -285,52 +251,42 @@ namespace UnityEngine
 		}
 	}
 
-	public class WaitForSeconds
-	{
+	public class WaitForSeconds {
 		internal readonly float seconds;
 
-		public WaitForSeconds(float seconds)
-		{
+		public WaitForSeconds(float seconds) {
 			this.seconds = seconds;
 		}
 	}
 
-	public record struct Vector3(float x, float y, float z)
-	{
+	public record struct Vector3(float x, float y, float z) {
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 	}
 
-	public struct Quaternion
-	{
+	public struct Quaternion {
 		public static Quaternion identity { get { return new Quaternion(); } }
 	}
 
-	public record struct Color(float r, float g, float b, float a = 1f)
-	{
+	public record struct Color(float r, float g, float b, float a = 1f) {
 		public static Color green { get { return new Color(0f, 1f, 0f); } }
 		public static Color white { get { return new Color(1f, 1f, 1f); } }
 	}
 
-	public class Sprite : Object
-	{
+	public class Sprite : Object {
 	}
 
-	public class TextAsset : Object
-	{
-		public TextAsset(string text)
-		{
+	public class TextAsset : Object {
+		public TextAsset(string text) {
 			this.text = text;
 		}
 
 		public string text { get; }
 	}
 
-	public static class Resources
-	{
+	public static class Resources {
 		// Reads Resources/<path>.<any extension> beside the game assembly.
-		public static Object Load(string path)
-		{
+		public static Object Load(string path) {
 			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
 			string file = Directory.Exists(folder) ? Directory.GetFiles(folder, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
 			return file == null ? null : new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
@@ -340,48 +296,39 @@ namespace UnityEngine
 	/// <summary>
 	/// Kept in memory for the life of the process.
 	/// </summary>
-	public static class PlayerPrefs
-	{
+	public static class PlayerPrefs {
 		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-		public static int GetInt(string key, int defaultValue = 0)
-		{
+		public static int GetInt(string key, int defaultValue = 0) {
 			return ints.TryGetValue(key, out int value) ? value : defaultValue;
 		}
 
-		public static void SetInt(string key, int value)
-		{
+		public static void SetInt(string key, int value) {
 			ints[key] = value;
 		}
 
-		public static void DeleteAll()
-		{
+		public static void DeleteAll() {
 			ints.Clear();
 		}
 	}
 
-	public static class Random
-	{
+	public static class Random {
 		static readonly System.Random random = new System.Random();
 
-		public static int Range(int min, int max)
-		{
+		public static int Range(int min, int max) {
 			return random.Next(min, max);
 		}
 
-		public static float Range(float min, float max)
-		{
+		public static float Range(float min, float max) {
 			return min + (float)random.NextDouble() * (max - min);
 		}
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public class SerializeField : Attribute
-	{
+	public class SerializeField : Attribute {
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
-	public class HideInInspector : Attribute
-	{
+	public class HideInInspector : Attribute {
 	}
 }

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using Xunit;
 
-public class DevelopmentTests
-{
+public class DevelopmentTests {
 	[Fact]
-	public void OneShotsAndBoonsRollFromTheShippedTables()
-	{
+	public void OneShotsAndBoonsRollFromTheShippedTables() {
 		GameProgress.HQLevel = 3;
 		GameProgress.season = 2;
 		var oneShotRewards = new HashSet<string>();
@@ -39,7 +37,8 @@ public class DevelopmentTests
 			Assert.Contains(boon.countdown, new[] { 3, 5 });
 			switch (boon.rewardType) {
 				case "Food":
-					Assert.Equal(("Garden", true), (boon.name, boon.rewardAmount == 2 + 3 || boon.rewardAmount == 4 + 3));
+					Assert.Equal("Garden", boon.name);
+					Assert.Contains(boon.rewardAmount, new[] { 2 + 3, 4 + 3 });
 					break;
 				case "Item":
 					Assert.Contains(boon.name, new[] { "Library", "Workshop" });

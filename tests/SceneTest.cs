@@ -7,18 +7,15 @@ using Xunit;
 /// <summary>
 /// Each test starts a new game session: empty PlayerPrefs and a newly loaded scene.
 /// </summary>
-public abstract class SceneTest : System.IDisposable
-{
+public abstract class SceneTest : System.IDisposable {
 	protected readonly Scene scene = NewScene();
 
-	static Scene NewScene()
-	{
+	static Scene NewScene() {
 		PlayerPrefs.DeleteAll();
 		return new Scene();
 	}
 
-	public void Dispose()
-	{
+	public void Dispose() {
 		Object.Destroy(scene.root);
 	}
 }

@@ -3,17 +3,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class ScreenTests : SceneTest
-{
-	string[] Rows()
-	{
+public class ScreenTests : SceneTest {
+	string[] Rows() {
 		return scene.xpView.xpRowParent.Cast<Transform>().Select(row => row.GetComponent<XPRow>())
 			.Select(row => $"{row.titleText.text} {row.countText.text}/{row.countText.alpha} {row.totalText.text}/{row.totalText.alpha}").ToArray();
 	}
 
 	[Fact]
-	public void XPScreenShowsEachTallyAndGivesTheGainAfterTheAnimation()
-	{
+	public void XPScreenShowsEachTallyAndGivesTheGainAfterTheAnimation() {
 		scene.SetTallies(3, 5, 2, 1, 1, 1, 0, 1);
 		scene.xpScreen.SetActive(true);
 		scene.Run(7f);
@@ -29,8 +26,7 @@ public class ScreenTests : SceneTest
 	}
 
 	[Fact]
-	public void ClosingTheXPScreenEarlyGivesNoXP()
-	{
+	public void ClosingTheXPScreenEarlyGivesNoXP() {
 		scene.SetTallies(3, 5, 2, 1, 1, 1, 0, 1);
 		scene.xpScreen.SetActive(true);
 		scene.Run(3.5f);
@@ -41,8 +37,7 @@ public class ScreenTests : SceneTest
 	}
 
 	[Fact]
-	public void BookCardBackShowsTagsAndAnIconForEachInputAndOutput()
-	{
+	public void BookCardBackShowsTagsAndAnIconForEachInputAndOutput() {
 		var modifier = new Modifier { tagExplore = true, inputs = { "Food", "Wood" }, inputUse = { "Eat", "Build" }, outputs = { "Tool" } };
 		scene.card.Init(modifier);
 		Assert.Equal((true, false), (scene.card.TagExplore, scene.card.TagRest));
@@ -56,8 +51,7 @@ public class ScreenTests : SceneTest
 	}
 
 	[Fact]
-	public void RerollButtonShowsTheFoodAndMovesSideways()
-	{
+	public void RerollButtonShowsTheFoodAndMovesSideways() {
 		scene.reroll.transform.localPosition = new Vector3(0f, 20f, 3f);
 		GameProgress.food = 7;
 		scene.reroll.NormalPosition = true;

@@ -2,24 +2,20 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class UnlockTests : SceneTest
-{
+public class UnlockTests : SceneTest {
 	UnlockManager unlock { get { return scene.unlockManager; } }
 
-	void Open()
-	{
+	void Open() {
 		scene.unlockScreen.SetActive(true);
 		Host.Frame();
 	}
 
-	static bool LockShows(UnlockFeature feature)
-	{
+	static bool LockShows(UnlockFeature feature) {
 		return feature.transform.FindChild("Lock").FindChild("Top").gameObject.activeSelf;
 	}
 
 	[Fact]
-	public void ScreenOpensUnlocksActivatesAndContinues()
-	{
+	public void ScreenOpensUnlocksActivatesAndContinues() {
 		Open();
 		Assert.True(scene.tutorialPanel.activeSelf);
 		Assert.StartsWith("Spend XP", scene.tutorialPanel.GetComponent<UnityEngine.UI.Text>().text);
@@ -56,8 +52,7 @@ public class UnlockTests : SceneTest
 	}
 
 	[Fact]
-	public void EachUnlockRaisesThePriceAndTooLittleXPUnlocksNothing()
-	{
+	public void EachUnlockRaisesThePriceAndTooLittleXPUnlocksNothing() {
 		XP.GiveXP(110);
 		Open();
 		unlock.UnlockSelectedFeature();
@@ -75,8 +70,7 @@ public class UnlockTests : SceneTest
 	}
 
 	[Fact]
-	public void ActivateAndNoDrawbackSwitchTheirReserve()
-	{
+	public void ActivateAndNoDrawbackSwitchTheirReserve() {
 		XP.GiveXP(300);
 		Open();
 		unlock.UnlockSelectedFeature();
@@ -94,8 +88,7 @@ public class UnlockTests : SceneTest
 	}
 
 	[Fact]
-	public void ContinueStoresBonusAndDrawbackForEachState()
-	{
+	public void ContinueStoresBonusAndDrawbackForEachState() {
 		PlayerPrefs.SetInt("SafelyBuilt_Bonus", 1);
 		XP.GiveXP(360);
 		Open();
