@@ -77,6 +77,11 @@ public class UnlockFeature : MonoBehaviour {
 	}
 
 	public void Deactivate() {
+		if (state == UnlockState.Activated) {
+			unlockManager.reservedXP -= UnlockManager.activateCost;
+		} else if (state == UnlockState.NoDrawback) {
+			unlockManager.reservedXP -= UnlockManager.nodrawbackCost;
+		}
 		state = UnlockState.Unlocked;
 	}
 
