@@ -66,8 +66,7 @@ public class UnlockManager : MonoBehaviour {
 	public int unlockCost {
 		get {
 			// Each unlock raises the next price: with 3 unlocked, 50 + 3 * 10 = 80 XP.
-			int cost = xpCostBase + unlockCount * xpCostPerUnlock;
-			return cost;
+			return xpCostBase + unlockCount * xpCostPerUnlock;
 		}
 	}
 
@@ -78,8 +77,7 @@ public class UnlockManager : MonoBehaviour {
 		// Set first so the XP label is filled before the features refresh the buttons.
 		reservedXP = 0;
 		features = new List<UnlockFeature>();
-		UnlockFeature[] foundFeatures = GetComponentsInChildren<UnlockFeature>();
-		features.AddRange(foundFeatures);
+		features.AddRange(GetComponentsInChildren<UnlockFeature>());
 		// Assigned before Init because each Init sets a state, which calls UpdateButtonStates on
 		// selectedFeature. This throws if there are no child features.
 		selectedFeature = features[0];
@@ -147,11 +145,11 @@ public class UnlockManager : MonoBehaviour {
 			noDrawbackButton.gameObject.SetActive(true);
 			// Switching releases the current reserve first, so it counts: with NoDrawback held and
 			// 0 available, 0 + 200 >= 50 keeps Activate usable.
-			bool noDrawbackIsTwice = (selectedFeature.state == UnlockState.NoDrawback && ((availableXP + UnlockManager.nodrawbackCost) >= UnlockManager.activateCost));
-			bool activateIsTwice = (selectedFeature.state == UnlockState.Activated && ((availableXP + UnlockManager.activateCost) >= UnlockManager.nodrawbackCost));
+			bool canSwitchToActivate = (selectedFeature.state == UnlockState.NoDrawback && ((availableXP + UnlockManager.nodrawbackCost) >= UnlockManager.activateCost));
+			bool canSwitchToNoDrawback = (selectedFeature.state == UnlockState.Activated && ((availableXP + UnlockManager.activateCost) >= UnlockManager.nodrawbackCost));
 			// The button for the active choice stays clickable so that choice can be turned off.
-			activateButton.interactable = selectedFeature.state == UnlockState.Activated || availableXP >= UnlockManager.activateCost || noDrawbackIsTwice;
-			noDrawbackButton.interactable = selectedFeature.state == UnlockState.NoDrawback || availableXP >= UnlockManager.nodrawbackCost || activateIsTwice;
+			activateButton.interactable = selectedFeature.state == UnlockState.Activated || availableXP >= UnlockManager.activateCost || canSwitchToActivate;
+			noDrawbackButton.interactable = selectedFeature.state == UnlockState.NoDrawback || availableXP >= UnlockManager.nodrawbackCost || canSwitchToNoDrawback;
 			if (selectedFeature.state == UnlockState.Activated) {
 				SetButtonColors(Color.green, Color.white);
 			} else if (selectedFeature.state == UnlockState.NoDrawback) {
