@@ -28,29 +28,29 @@ public class XPRow : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// x is the count and t the XP, and a zero hides its text instead of showing 0.
+	/// A zero target count or total hides its text instead of showing 0.
 	/// </summary>
-	public void Init(string title, int x, int t ) {
+	public void Init(string title, int targetCount, int targetTotal) {
 		count = 0;
 		total = 0;
-		if (x == 0) {
+		if (targetCount == 0) {
 			countText.alpha = 0f;
 		}
-		if (t == 0) {
+		if (targetTotal == 0) {
 			totalText.alpha = 0f;
 		}
 		titleText.text = ScriptLocalization.Get("XP/" + title);
-		StartCoroutine(AnimateNumbers(x, t));
+		StartCoroutine(AnimateNumbers(targetCount, targetTotal));
 	}
 
-	IEnumerator AnimateNumbers(int x, int t) {
+	IEnumerator AnimateNumbers(int targetCount, int targetTotal) {
 		DOTween.To(i => {
 			count = (int)i;
-		}, 0, x, 2f);
+		}, 0, targetCount, 2f);
 		// The total tween starts only after the 2 s count tween ends.
 		yield return new WaitForSeconds(2f);
 		DOTween.To(i => {
 			total = (int)i;
-		}, 0, t, 2f);
+		}, 0, targetTotal, 2f);
 	}
 }

@@ -40,8 +40,7 @@ public class XPView : MonoBehaviour {
 		int questsXP = 0;
 		for (int i = 0; i < XP.instance.countQuestsCompleted; i++) {
 			// Quest n is worth 2n, so three quests give 2 + 4 + 6 = 12 XP.
-			int xpReward = 2 * (i + 1);
-			questsXP += xpReward;
+			questsXP += 2 * (i + 1);
 		}
 
 		//new items found
