@@ -47,8 +47,7 @@ public class Development
                 case "Character":
                     // The skill chance grows by 5 percent per HQ level. At level 4 it is 20
                     // percent.
-                    var chance = 5f * GameProgress.HQLevel;
-                    characterHasSkill = Chance.Check(chance);
+                    characterHasSkill = Chance.Check(5f * GameProgress.HQLevel);
                     name = "Arrivals";
 
                     break;
