@@ -20,8 +20,8 @@ public class BookCardBack : MonoBehaviour
 	public string[] inputUse;
 	public string[] outputs;
 
-	private Vector3 inputScale = new Vector3(1f, 1f, 1f);
-	private Vector3 outputScale = new Vector3(1f, 1f, 1f);
+	private Vector3 inputScale = Vector3.one;
+	private Vector3 outputScale = Vector3.one;
 
 	public string TitleText
 	{
@@ -65,7 +65,7 @@ public class BookCardBack : MonoBehaviour
 		// Icons are added without clearing old children, so each Init call appends another set.
 		for (int i = 0; i < inputs.Length; i++)
 		{
-			GameObject icon = Instantiate(iconPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject icon = Instantiate(iconPrefab, Vector3.zero, Quaternion.identity);
 			// Input sprite name joins use and input with no separator, e.g. use "A" and input "B"
 			// give "Icon_AB".
 			icon.GetComponent<Image>().sprite = SpriteManager.GetSprite("Icon_" + inputUse[i] + inputs[i]);
@@ -78,7 +78,7 @@ public class BookCardBack : MonoBehaviour
 
 		for (int i = 0; i < outputs.Length; i++)
 		{
-			GameObject icon = Instantiate(iconPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject icon = Instantiate(iconPrefab, Vector3.zero, Quaternion.identity);
 			icon.GetComponent<Image>().sprite = SpriteManager.GetSprite("Icon_" + outputs[i]);
 			icon.GetComponent<Image>().color = ColorManager.GetColor(outputs[i]);
 			icon.transform.SetParent(outputParent);

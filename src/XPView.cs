@@ -86,7 +86,7 @@ public class XPView : MonoBehaviour {
 	}
 		
 	void CreateXPRow(string title, int count, int total) {
-		GameObject row = Instantiate(xpRowPrefab, xpRowParent) as GameObject;
+		GameObject row = Instantiate(xpRowPrefab, xpRowParent);
 		row.transform.localScale = Vector3.one;
 		XPRow xpRow = row.GetComponent<XPRow>();
 		xpRow.Init(title, count, total);

@@ -12,14 +12,14 @@ namespace UnityEngine {
 	public class Object {
 		public string name { get; set; }
 
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject copy = Clone((GameObject)original, null);
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
+			GameObject copy = Clone(original as GameObject, null);
 			copy.transform.localPosition = position;
-			return copy;
+			return copy as T;
 		}
 
-		public static Object Instantiate(Object original, Transform parent) {
-			return Clone((GameObject)original, parent);
+		public static T Instantiate<T>(T original, Transform parent) where T : Object {
+			return Clone(original as GameObject, parent) as T;
 		}
 
 		public static void Destroy(Object obj) {
