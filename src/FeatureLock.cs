@@ -8,8 +8,8 @@ public class FeatureLock : MonoBehaviour
 	private void Awake()
 	{
 		// Direct children must be named exactly "Top" and "Bottom", or Show and Hide will throw.
-		lockTop = base.transform.FindChild("Top");
-		lockBottom = base.transform.FindChild("Bottom");
+		lockTop = transform.FindChild("Top");
+		lockBottom = transform.FindChild("Bottom");
 	}
 
 	public void Show()

@@ -11,26 +11,26 @@ public class RerollButton : MonoBehaviour
 
     private void Awake()
     {
-        this.rectTransform = base.GetComponent<RectTransform>();
+        rectTransform = GetComponent<RectTransform>();
     }
 
     private void Update()
     {
         // Rewritten every frame so the label always matches the current food.
-        this.rerollText.text = GameProgress.food.ToString();
+        rerollText.text = GameProgress.food.ToString();
     }
 
     public bool NormalPosition
     {
         get
         {
-            return this.normalPosition;
+            return normalPosition;
         }
         set
         {
-            this.normalPosition = value;
+            normalPosition = value;
             // True puts the button at x -800 and false at x 800; y and z are kept.
-            this.rectTransform.localPosition = new Vector3(!this.normalPosition ? 800f : -800f, this.rectTransform.localPosition.y, this.rectTransform.localPosition.z);
+            rectTransform.localPosition = new Vector3(normalPosition ? -800f : 800f, rectTransform.localPosition.y, rectTransform.localPosition.z);
         }
     }
 }
